@@ -158,7 +158,7 @@ public class navMesh : MonoBehaviour
 
 	public virtual List<Vector3> findRandomPath(Vector3 startPosition)
 	{
-		return findPath(startPosition, nodes[UnityEngine.Random.Range(0, nodes.Count - 1)].position);
+		return findPath(startPosition, nodes[UnityEngine.Random.Range(0, nodes.Count)].position);
 	}
 
 	public virtual List<Vector3> findRandomPathOfDistance(Vector3 startPosition, float minDistance, float maxDistance)
