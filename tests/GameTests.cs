@@ -112,6 +112,9 @@ public class GameTests
         Run(1);
         Assert.Single(bullets);
         Click(400, 300, false);
+        Click(400, 300);
+        Assert.Equal(2, bullets.Count());
+        Click(400, 300, false);
         Run(2.1f);
         Assert.Empty(bullets);
         Click(400, 300);

@@ -42,7 +42,7 @@ public class spawning : MonoBehaviour {
 
             clone.velocity = clone.transform.TransformDirection(Vector3.forward * speed);
             Destroy(clone.gameObject, 2);
-            StopCoroutine("bullet");
+            yield break;
         }
 
         if (Input.GetMouseButtonUp(0))
