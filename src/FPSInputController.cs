@@ -16,7 +16,7 @@ public class FPSInputController : MonoBehaviour
     public virtual void Update()
     {
         Vector3 directionVector;
-        directionVector = new Vector3((float)Input.GetAxis("Horizontal"), 0, (float)Input.GetAxis("Vertical"));
+        directionVector = new Vector3(Input.GetAxis("Horizontal"), 0, Input.GetAxis("Vertical"));
         // Zero input skips normalising, which would divide by zero and give NaN.
         if (directionVector != Vector3.zero)
         {

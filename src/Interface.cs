@@ -12,12 +12,12 @@ public class Interface : MonoBehaviour
     {
         // Buttons are 400 wide, so x = Screen.width / 2 - 200 centres them; only the heights come
         // from the inspector.
-        if (GUI.Button(new Rect((float)(Screen.width / 2 - 200), YAxis3, (float)400, (float)50), "Play"))
+        if (GUI.Button(new Rect(Screen.width / 2 - 200, YAxis3, 400, 50), "Play"))
         {
             Application.LoadLevel("LevelSelect");
         }
-        GUI.Button(new Rect((float)(Screen.width / 2 - 200), YAxis, (float)400, (float)50), "Options");
-        if (GUI.Button(new Rect((float)(Screen.width / 2 - 200), YAxis2, (float)400, (float)50), "Exit"))
+        GUI.Button(new Rect(Screen.width / 2 - 200, YAxis, 400, 50), "Options");
+        if (GUI.Button(new Rect(Screen.width / 2 - 200, YAxis2, 400, 50), "Exit"))
         {
             Application.Quit();
         }

@@ -37,7 +37,7 @@ public class creditsback : MonoBehaviour
   {
     // Left edge sits xawa pixels left of centre, using integer-halved width, top at 270 minus
     // yawa; x3 and XAxis3 give size.
-    if (!GUI.Button(new Rect((float) (Screen.width / 2) - this.xawa, 270f - this.yawa, this.x3, this.XAxis3), "<-Back"))
+    if (!GUI.Button(new Rect(Screen.width / 2 - this.xawa, 270f - this.yawa, this.x3, this.XAxis3), "<-Back"))
       return;
     Application.LoadLevel("mainMenu");
   }
