@@ -47,16 +47,16 @@ public class navMesh : MonoBehaviour
 
 	public virtual int getClosestNode(Vector3 position)
 	{
-		float f = float.PositiveInfinity;
+		float closestDistance = float.PositiveInfinity;
 		float dist = default(float);
 		int nodeIndex = default(int);
 		// With no nodes, index 0 is returned.
 		for (int i = 0; i < nodes.Count; i++)
 		{
 			dist = Vector3.Distance(position, nodes[i].position);
-			if (dist < f)
+			if (dist < closestDistance)
 			{
-				f = dist;
+				closestDistance = dist;
 				nodeIndex = i;
 			}
 		}
@@ -76,7 +76,6 @@ public class navMesh : MonoBehaviour
 
 	public virtual List<Vector3> findPath(Vector3 startPosition, Vector3 endPosition)
 	{
-		bool useHeuristic = true;
 		List<nodeChange> changedNodes = new List<nodeChange>();
 		for (int i = 0; i < nodes.Count; i++)
 		{
@@ -85,7 +84,7 @@ public class navMesh : MonoBehaviour
 		int startNode = getClosestNode(startPosition);
 		int endNode = getClosestNode(endPosition);
 		List<int> queue = new List<int>();
-		int bestCost = 0;
+		int bestIndex = 0;
 		int u = default(int);
 		List<Vector3> path = new List<Vector3>();
 		float newCost = default(float);
@@ -93,15 +92,15 @@ public class navMesh : MonoBehaviour
 		queue.Add(startNode);
 		while (queue.Count > 0)
 		{
-			bestCost = 0;
+			bestIndex = 0;
 			for (int j = 0; j < queue.Count; j++)
 			{
-				if (changedNodes[queue[j]].f < changedNodes[queue[bestCost]].f)
+				if (changedNodes[queue[j]].f < changedNodes[queue[bestIndex]].f)
 				{
-					bestCost = j;
+					bestIndex = j;
 				}
 			}
-			u = queue[bestCost];
+			u = queue[bestIndex];
 			if (u == endNode)
 			{
 				// Walks parent links back from the goal, adding each node's position; the walk
@@ -123,8 +122,7 @@ public class navMesh : MonoBehaviour
 			changedNodes[u].closed = true;
 			for (int h = 0; h < nodes[u].neighbors.Length; h++)
 			{
-				// useHeuristic is always true here, so this skips neighbours already closed.
-				if (changedNodes[nodes[u].neighbors[h]].closed == useHeuristic)
+				if (changedNodes[nodes[u].neighbors[h]].closed)
 				{
 					continue;
 				}
@@ -143,9 +141,8 @@ public class navMesh : MonoBehaviour
 						addToQueue = true;
 					}
 				}
-				// Same as testing addToQueue alone, since useHeuristic is true: a neighbour is
-				// re-parented only when newly queued or reached more cheaply.
-				if (addToQueue == useHeuristic)
+				// A neighbour is re-parented only when newly queued or reached more cheaply.
+				if (addToQueue)
 				{
 					changedNodes[nodes[u].neighbors[h]].parent = u;
 					changedNodes[nodes[u].neighbors[h]].g = newCost;
