@@ -6,7 +6,7 @@ public class spawning : MonoBehaviour {
     public int speed;
     public Transform crosshair;
 
-    private bool ShootReady;
+    private bool coolingDown;
     Touch touch;
     public Transform gun;
 
@@ -20,7 +20,7 @@ public class spawning : MonoBehaviour {
     }
     IEnumerator bullet()
     {
-        if (Input.GetMouseButtonDown(0) && !ShootReady)
+        if (Input.GetMouseButtonDown(0) && !coolingDown)
         {
           
             Rigidbody clone = Instantiate(theBullet, crosshair.position, crosshair.rotation) as Rigidbody;
@@ -29,13 +29,13 @@ public class spawning : MonoBehaviour {
             clone.velocity = clone.transform.TransformDirection(Vector3.forward * speed);
             // Lives two seconds: at speed 10 it travels 20 units.
             Destroy(clone.gameObject, 2);
-            ShootReady = true;
+            coolingDown = true;
             StopCoroutine("bullet");
 
         }
-        else if (Input.GetMouseButtonDown(0) && ShootReady)
+        else if (Input.GetMouseButtonDown(0) && coolingDown)
         {
-            // Presses while ShootReady is set fire one second late.
+            // Presses while cooling down fire one second late.
             yield return new WaitForSeconds(1.0f);
             Rigidbody clone = Instantiate(theBullet, crosshair.position, crosshair.rotation) as Rigidbody;
 
@@ -49,7 +49,7 @@ public class spawning : MonoBehaviour {
         {
             // Two seconds after release, the next press fires without delay.
             yield return new WaitForSeconds(2.0f);
-            ShootReady = false;
+            coolingDown = false;
         }
         
 
